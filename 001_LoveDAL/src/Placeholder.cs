@@ -1,0 +1,10 @@
+using System.Data.SqlClient;
+using Models;
+
+
+namespace LoveDAL
+{
+    public class Placeholder
+    {
+    }
+}

@@ -1,0 +1,44 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using Models;
+using LoveBLL;
+
+namespace LoveWeb.Admin
+{
+    public partial class soulViewManager : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+
+        protected void Button1_Click(object sender, EventArgs e)
+        {
+            Article ryh = new Article();
+            ryh.Arti_title = btntitle.Text;     
+            ryh.Arti_contents = FCKeditor1.Value;
+            ryh.Userid =Convert.ToInt32( DropDownList2.SelectedIndex.ToString());
+            ryh.Arti_codeid = Convert.ToInt32(DropDownList1.SelectedIndex.ToString());
+            ryh.Arti_time =Convert.ToDateTime(arti_time.Text.ToString());
+
+            bool result = ArticleManager.AddArti( ryh);
+            if (result)
+            {
+                 Response.Write("<script>alert('添加文章成功！');</script>");
+                btntitle.Text= "";
+                arti_time.Text = "";
+                FCKeditor1.Value = "";
+                Response.Redirect("~/Admin/soulViewManager.aspx");
+            }
+            else
+            {
+                Response.Write("<script>alert('添加文章失败！')</script>");         
+            }
+        }
+    }
+}

@@ -1,0 +1,98 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.IO;
+using LoveDAL;
+using Models;
+using LoveBLL;
+namespace LoveWeb.Login
+{
+    public class User_Admin : System.Web.UI.Page
+    {
+        protected TextBox textpwd1;
+        protected TextBox textpwd;
+        protected CompareValidator CompareValidator1;
+        protected Button Button1;
+        protected Button Button2;
+        protected FileUpload FileUpload1;
+        protected Label Label2;
+        protected Button Button3;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (IsPostBack)
+            {
+                //获取上传图片的路径和文件名，判断图片的类型是否合法
+
+                bool pd = false;           //判断文件是否存在的
+
+                string filePath = Server.MapPath("~/images/userimage/");                  //获取服务端的绝对路径
+                if (FileUpload1.HasFile)//如果文件存在
+                {
+                    string fileType = Path.GetExtension(FileUpload1.FileName).ToLower();      //判断文件类型并且保存在小写的形式
+                    string[] str = new string[] { ".gif", ".png", ".jpeg", ".jpg" };           //对文件定义一个字符串进行查找
+                    for (int i = 0; i < str.Length; i++)
+                    {
+                        if (fileType == str[i])             //是给定的类型之一
+                        {
+                            pd = true;
+                        }
+                    }
+                }
+                if (pd)//上传文件是要求的图片类型
+                {
+                    try
+                    {
+                        string fullPath = Path.GetFullPath(Path.Combine(filePath, Path.GetFileName(FileUpload1.FileName)));
+                        if (!string.Equals(Path.GetDirectoryName(fullPath), Path.GetFullPath(filePath).TrimEnd(Path.DirectorySeparatorChar), StringComparison.OrdinalIgnoreCase))
+                        {
+                            throw new IOException("文件名无效");
+                        }
+                        FileUpload1.PostedFile.SaveAs(fullPath); //上传并以原来的文件名保存图片到服务器端
+                    }
+                    catch (Exception)
+                    {
+                        
+                    }
+                }
+              
+            }
+        }
+
+        protected void Button1_Click(object sender, EventArgs e)
+        {
+            User user = new User();
+            user.Pwd = textpwd1.Text.Trim();
+            string name = (string)Session["username"];
+            user.Userid = UserManager.GetIdByUsername(name).Userid;
+            if (UserManager.UpPwd(user))
+            {
+                Response.Write("<script>alert('修改成功！')</script>");
+                textpwd1.Text = "";
+                textpwd.Text = "";
+            }
+        }
+
+        protected void Button3_Click(object sender, EventArgs e)
+        {
+            User user = new User();
+            user.Userimage = "~/images/userimage/" + FileUpload1.FileName;
+            string name = (string)Session["username"];
+            user.Userid = UserManager.GetIdByUsername(name).Userid;
+            if (UserManager.UpUserImage(user))
+            {
+                Response.Write("<script>alert('修改成功！')</script>");
+                textpwd1.Text = "";
+                textpwd.Text = "";
+                Response.Redirect("User_Admin.aspx");
+            }
+        }
+
+        protected void Button4_Click(object sender, EventArgs e)
+        {
+
+        }
+
+    }
+}

@@ -1,0 +1,44 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using LoveBLL;
+namespace LoveWeb
+{
+    public class ShowLove : System.Web.UI.Page
+    {
+        protected DataList DataList1;
+        protected Wuqi.Webdiyer.AspNetPager AspNetPager1;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!IsPostBack)
+            {
+                bind();
+            }
+        }
+        public void bind()
+        {
+            PagedDataSource pds = new PagedDataSource();
+            pds.DataSource = GoodsManager.GetAllGoods();
+            pds.AllowPaging = true;
+            pds.PageSize = this.AspNetPager1.PageSize;
+            pds.CurrentPageIndex = this.AspNetPager1.CurrentPageIndex - 1;
+            AspNetPager1.RecordCount = GoodsManager.GetGoodsNum();
+            DataList1.DataSource = pds;
+            DataList1.DataBind();
+        }
+
+      
+        public static string GetPartString(string introduce, int num)
+        {
+            return GoodsManager.GetPart(introduce, num);
+        }
+
+
+        protected void AspNetPager1_PageChanged(object sender, EventArgs e)
+        {
+            this.bind();
+        }
+    }
+}
