@@ -25,6 +25,13 @@ namespace LoveWeb.weather {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.1433")]
     public delegate void getWeatherbyCityNameProCompletedEventHandler(object sender, getWeatherbyCityNameProCompletedEventArgs e);
+    
+    // The generated proxy is not kept; only the event-argument types its delegates name.
+    public class getWeatherbyCityNameCompletedEventArgs : System.EventArgs { }
+    public class getSupportCityCompletedEventArgs : System.EventArgs { }
+    public class getSupportDataSetCompletedEventArgs : System.EventArgs { }
+    public class getSupportProvinceCompletedEventArgs : System.EventArgs { }
+    public class getWeatherbyCityNameProCompletedEventArgs : System.EventArgs { }
 }
 
 #pragma warning restore 1591
