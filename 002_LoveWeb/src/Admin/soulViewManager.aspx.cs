@@ -22,8 +22,8 @@ namespace LoveWeb.Admin
             Article ryh = new Article();
             ryh.Arti_title = btntitle.Text;     
             ryh.Arti_contents = FCKeditor1.Value;
-            ryh.Userid =Convert.ToInt32( DropDownList2.SelectedIndex.ToString());
-            ryh.Arti_codeid = Convert.ToInt32(DropDownList1.SelectedIndex.ToString());
+            ryh.Userid =Convert.ToInt32( DropDownList2.SelectedValue);
+            ryh.Arti_codeid = Convert.ToInt32(DropDownList1.SelectedValue);
             ryh.Arti_time =Convert.ToDateTime(arti_time.Text.ToString());
 
             bool result = ArticleManager.AddArti( ryh);

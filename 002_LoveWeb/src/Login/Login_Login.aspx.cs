@@ -58,7 +58,7 @@ namespace LoveWeb.Login
         {
             if (!CheckCode())
             {
-                Response.Write(@"<script>alert('验证码错误，请重新输入');this.location.href='login.aspx'</script>");
+                Response.Write(@"<script>alert('验证码错误，请重新输入');this.location.href='Login.aspx'</script>");
             }
             else
             {
@@ -77,7 +77,7 @@ namespace LoveWeb.Login
                         {
                             if (Session["sort"].Equals("Forum_Add"))
                             {
-                                Response.Redirect("~/Forum_Add.aspx");
+                                Response.Redirect("~/Forum_add.aspx");
                             }
                             else if (Session["sort"].Equals("ForumView"))
                             {
@@ -95,7 +95,7 @@ namespace LoveWeb.Login
                         else
                         {
                             Session["username"] = txtLogName.Text;
-                            Response.Redirect("UserPage.aspx");
+                            Response.Redirect("User_Admin.aspx");
                         }
 
                     }
