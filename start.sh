@@ -24,21 +24,23 @@ stop
 sqlserver=$top/stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll
 if [ ! -f "$site/bin/LoveWeb.dll" ] || [ ! -f "$sqlserver" ]; then dotnet build "$top/LoveSite.slnx"; fi
 
+# Waits until the process whose pid file is $2 listens on port $1.
 wait_port() {
   for _ in $(seq 1 120); do
+    kill -0 "$(cat "$run/$2.pid")" 2>/dev/null || break
     if (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; then return 0; fi
     sleep 0.5
   done
-  echo "start.sh: nothing listens on port $1; see $run/*.log" >&2; exit 1
+  echo "start.sh: $2 does not listen on port $1; see $run/$2.log" >&2; stop; exit 1
 }
 
 dotnet "$sqlserver" $sqlport "$run/LoveDB.db" "$site/App_Data/LoveDB.sql" > "$run/sqlserver.log" 2>&1 &
 echo $! > "$run/sqlserver.pid"
-wait_port $sqlport
+wait_port $sqlport sqlserver
 
 fastcgi-mono-server4 /applications=/:"$site" /socket=tcp:127.0.0.1:$fcgiport > "$run/fastcgi.log" 2>&1 &
 echo $! > "$run/fastcgi.pid"
-wait_port $fcgiport
+wait_port $fcgiport fastcgi
 
 mkdir -p "$run/nginx"
 cat > "$run/nginx.conf" <<CONF
@@ -70,5 +72,5 @@ http {
 CONF
 nginx -c "$run/nginx.conf" > "$run/nginx.log" 2>&1 &
 echo $! > "$run/nginx.pid"
-wait_port "$port"
+wait_port "$port" nginx
 echo "The site is at http://127.0.0.1:$port/"
