@@ -42,7 +42,7 @@ namespace LoveTests
             Assert.Contains(title + "10", html);
             Assert.DoesNotContain(title + "0<", html);
             Assert.Contains(title + "intl", html);
-            html = browser.PostBack("AspNetPager1", "2");
+            html = browser.PostBackLink("2");
             Assert.Contains(title + "0<", html);
 
             News news = NewsManager.SouNews(title + "intl").Single();
@@ -159,8 +159,8 @@ namespace LoveTests
             User user = SiteFixture.NewUser();
             browser.Get("Login/Login.aspx");
             string code = browser.Captcha();
-            browser.PostBack("LinkButton1", "");
-            Assert.Equal(4, browser.Captcha().Length);
+            browser.PostBackLink("看不清，换一个");
+            Assert.NotEqual(code, browser.Captcha());
 
             string html = browser.Post("txtLogName", user.Username, "txtLogPwd", "pw", "txtVerify", "x", "btnLogin", "登录");
             Assert.Contains("this.location.href='Login.aspx'", html);

@@ -108,13 +108,27 @@ namespace LoveTests
             return Submit(Fields(idsAndValues), null);
         }
 
-        // Follows a javascript:__doPostBack link of the control whose ID is id.
-        public string PostBack(string id, string argument)
+        // Follows the javascript:__doPostBack link whose text is text, with the given fields.
+        public string PostBackLink(string text, params string[] idsAndValues)
         {
-            var fields = Fields(new string[0]);
-            fields["__EVENTTARGET"] = Regex.Match(Html, "__doPostBack\\((?:'|&#39;)([^'&]*" + Regex.Escape(id) + ")").Groups[1].Value;
+            var m = Regex.Match(Html, "__doPostBack\\((?:'|&#39;)([^'&]*)(?:'|&#39;),(?:'|&#39;)([^'&]*)(?:'|&#39;)\\)\">" + Regex.Escape(text) + "<");
+            Assert.True(m.Success, "no link " + text + " on " + Url);
+            return PostEvent(m.Groups[1].Value, m.Groups[2].Value, idsAndValues);
+        }
+
+        // Raises the postback event of the control whose ID is id, with the given fields.
+        public string PostEvent(string id, string argument, params string[] idsAndValues)
+        {
+            var fields = Fields(idsAndValues);
+            fields["__EVENTTARGET"] = Regex.Match(Html, "__doPostBack\\((?:'|&#39;)([^'&]*" + Regex.Escape(id) + ")(?:'|&#39;)").Groups[1].Value;
             fields["__EVENTARGUMENT"] = argument;
             return Submit(fields, null);
+        }
+
+        // The name of the text box that now holds value.
+        public string NameOf(string value)
+        {
+            return Regex.Match(Html, "value=\"" + Regex.Escape(value) + "\" name=\"([^\"]+)\"").Groups[1].Value;
         }
 
         public string PostFile(string fileId, string fileName, params string[] idsAndValues)
