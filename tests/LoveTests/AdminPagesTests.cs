@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Net;
 using LoveBLL;
@@ -91,6 +92,7 @@ namespace LoveTests
             browser.Get("Admin/showManagerView.aspx");
             Assert.Contains("文件上传成功", browser.PostFile("FileUpload1", file, "btnTitle", name, "btnAuthor", "作者", "FCKeditor1", "介绍", "Button1", "添加"));
             Assert.Equal(HttpStatusCode.OK, new System.Net.Http.HttpClient().GetAsync("http://127.0.0.1:" + SiteFixture.Port + "/images/" + file).Result.StatusCode);
+            File.Delete(Path.Combine(SiteFixture.SiteRoot, "images", file));
             Goods goods = GoodsManager.GetAllGoods().Single(g => g.Goodsname == name);
             Assert.Equal("~/images/" + file, goods.GoodsImage);
 

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Net;
 using LoveBLL;
@@ -183,6 +184,7 @@ namespace LoveTests
             browser.PostFile("FileUpload1", file, "Button3", "设为头像");
             Assert.Equal("~/images/userimage/" + file, UserManager.GetUserById(user.Userid).Userimage);
             Assert.Equal(HttpStatusCode.OK, new System.Net.Http.HttpClient().GetAsync("http://127.0.0.1:" + SiteFixture.Port + "/images/userimage/" + file).Result.StatusCode);
+            File.Delete(Path.Combine(SiteFixture.SiteRoot, "images", "userimage", file));
         }
 
         [Fact]

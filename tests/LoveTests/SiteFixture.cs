@@ -17,11 +17,13 @@ namespace LoveTests
     {
         public const int Port = 18080;
         readonly string top, run;
+        public static string SiteRoot;
 
         public SiteFixture()
         {
             top = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(top, "start.sh"))) top = Path.GetDirectoryName(top);
+            SiteRoot = Path.Combine(top, "002_LoveWeb", "src");
             run = Path.Combine(Path.GetTempPath(), "love-tests-" + Guid.NewGuid().ToString("N"));
             if (StartScript("") != 0) throw new Exception("start.sh failed; see " + run);
         }
