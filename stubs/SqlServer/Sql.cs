@@ -48,29 +48,25 @@ public class Sql
             {
                 result.Names[i] = reader.GetName(i);
             }
-            bool first = true;
-            while (reader.Read())
-            {
-                if (first)
-                {
-                    for (int i = 0; i < reader.FieldCount; i++)
-                    {
-                        result.Types[i] = TypeOf(reader.GetDataTypeName(i));
-                    }
-                    first = false;
-                }
-                var row = new object[reader.FieldCount];
-                reader.GetValues(row);
-                result.Rows.Add(row);
-            }
-            if (first)
+            // An expression column's type is known only from a row; with no rows it is sent as text.
+            bool typed = false;
+            void SetTypes()
             {
                 for (int i = 0; i < reader.FieldCount; i++)
                 {
                     try { result.Types[i] = TypeOf(reader.GetDataTypeName(i)); }
                     catch (InvalidOperationException) { result.Types[i] = ColumnType.NVarChar; }
                 }
+                typed = true;
             }
+            while (reader.Read())
+            {
+                if (!typed) SetTypes();
+                var row = new object[reader.FieldCount];
+                reader.GetValues(row);
+                result.Rows.Add(row);
+            }
+            if (!typed) SetTypes();
             result.RecordsAffected = reader.RecordsAffected;
             return result;
         }

@@ -144,7 +144,16 @@ namespace LoveTests
             foreach (Match m in Regex.Matches(Html, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
                 fields[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
             for (int i = 0; i < idsAndValues.Length; i += 2)
-                fields[idsAndValues[i].EndsWith(".x") || idsAndValues[i].EndsWith(".y") ? Name(idsAndValues[i].Substring(0, idsAndValues[i].Length - 2)) + idsAndValues[i].Substring(idsAndValues[i].Length - 2) : Name(idsAndValues[i])] = idsAndValues[i + 1];
+            {
+                // An image button posts its click point as id.x and id.y.
+                string id = idsAndValues[i], suffix = "";
+                if (id.EndsWith(".x") || id.EndsWith(".y"))
+                {
+                    suffix = id.Substring(id.Length - 2);
+                    id = id.Substring(0, id.Length - 2);
+                }
+                fields[Name(id) + suffix] = idsAndValues[i + 1];
+            }
             return fields;
         }
 
