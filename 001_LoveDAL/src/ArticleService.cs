@@ -349,9 +349,9 @@ namespace LoveDAL
         //截取
         public static string GetPartString(string article_contents, int n)
         {
-            if (article_contents.ToString().Length > n - 2)
+            if (article_contents.ToString().Length > n)
             {
-                return article_contents.ToString().Substring(0, n - 2) + "...";
+                return article_contents.ToString().Substring(0, n - 3) + "...";
             }
             else
             {

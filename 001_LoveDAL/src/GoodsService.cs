@@ -211,9 +211,9 @@ namespace LoveDAL
         //返回n个字符串，并且字符串不能超出n个字符，超出的后面用...
         public static string GetPartString(string introduce,int n)
         {
-            if (introduce.ToString().Length > n - 2)
+            if (introduce.ToString().Length > n)
             {
-                return introduce.ToString().Substring(0, n - 2) + "...";
+                return introduce.ToString().Substring(0, n - 3) + "...";
             }
             else
             {

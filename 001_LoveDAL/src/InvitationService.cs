@@ -180,9 +180,9 @@ namespace LoveDAL
         //截取帖子
         public static string GetPartString(string invi_contents, int n)
         {
-            if (invi_contents.ToString().Length > n - 2)
+            if (invi_contents.ToString().Length > n)
             {
-                return invi_contents.ToString().Substring(0, n - 2) + "...";
+                return invi_contents.ToString().Substring(0, n - 3) + "...";
             }
             else
             {

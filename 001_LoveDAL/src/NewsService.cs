@@ -381,9 +381,9 @@ namespace LoveDAL
         //截取新闻
         public static string GetPartString(string news_contents,int n)
         {
-            if (news_contents.ToString().Length > n - 2)
+            if (news_contents.ToString().Length > n)
             {
-                return news_contents.ToString().Substring(0, n - 2) + "...";
+                return news_contents.ToString().Substring(0, n - 3) + "...";
             }
             else
             {

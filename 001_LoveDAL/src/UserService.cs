@@ -19,7 +19,9 @@ namespace LoveDAL
             SqlConnection con = new SqlConnection(strcon); //建立数据库连接
             con.Open();  //打开数据库
             SqlCommand com = new SqlCommand(sqls, con); //定义执行sql语句的对象
-            SqlDataReader sdr = com.ExecuteReader(CommandBehavior.CloseConnection); //执行sql语句，并得到一个datareader数据集
+            SqlDataReader sdr;
+            try { sdr = com.ExecuteReader(CommandBehavior.CloseConnection); } //执行sql语句，并得到一个datareader数据集
+            catch { con.Close(); throw; } //执行失败时关闭连接
             return sdr;//返回数据集
         }
 
@@ -31,7 +33,9 @@ namespace LoveDAL
             con.Open();
             SqlCommand com = new SqlCommand(sqls, con);
             com.Parameters.AddRange(parameters);
-            SqlDataReader sdr = com.ExecuteReader(CommandBehavior.CloseConnection);
+            SqlDataReader sdr;
+            try { sdr = com.ExecuteReader(CommandBehavior.CloseConnection); }
+            catch { con.Close(); throw; }
             return sdr;
         }
 

@@ -26,9 +26,17 @@ namespace LoveWeb
                 {
                     int id = Convert.ToInt32(Request.QueryString["id"]);
                     Models.Invitation invi = InvitationManager.GetInvitationByid(id);
+                    if (invi == null)   //帖子已被删除，回到论坛
+                    {
+                        Response.Redirect("~/Forum.aspx");
+                    }
                     invi.Invi_click = invi.Invi_click + 1;
                     InvitationManager.UpInvi_click(invi);
                     Session["revi_id"] = id;
+                    if (Session["username"] != null)
+                    {
+                        Label1.Text = Session["username"].ToString();
+                    }
                     InviBind(id);
                     ReviBind(id);
                 }
@@ -38,14 +46,21 @@ namespace LoveWeb
                     Session["revi_id"] = revi_id;
                     InviBind(revi_id);
                     ReviBind(revi_id);
-                    string userName = Session["username"].ToString();
-                    Label1.Text = userName;
-                    Session["username"] = userName;
+                    if (Session["username"] != null)
+                    {
+                        string userName = Session["username"].ToString();
+                        Label1.Text = userName;
+                        Session["username"] = userName;
+                    }
                 }
 
             }
             else
             {
+                if (Session["revi_id"] == null)   //会话已过期，回到论坛
+                {
+                    Response.Redirect("~/Forum.aspx");
+                }
                 int ss = Convert.ToInt32(Session["revi_id"].ToString());
                 InviBind(ss);
                 ReviBind(ss);

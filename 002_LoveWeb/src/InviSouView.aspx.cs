@@ -23,6 +23,10 @@ namespace LoveWeb
         public void PageBind()
         {
 
+            if (Session["pds"] == null)   //没有搜索过或会话已过期，回到论坛
+            {
+                Response.Redirect("~/Forum.aspx");
+            }
             PagedDataSource pds = (PagedDataSource)Session["pds"];
             pds.AllowPaging = true;
             pds.PageSize = this.AspNetPager1.PageSize;

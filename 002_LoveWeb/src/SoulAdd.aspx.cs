@@ -45,7 +45,7 @@ namespace LoveWeb
             {
                 Session["sort"] = "Soul";
                 Response.Write("<script>alert('请先登录！')</script>");
-                Response.Redirect("~/Login/Login.aspx");
+                Response.Write("<script>location.href='Login/Login.aspx';</script>");
 
             }
         }

@@ -40,7 +40,10 @@ namespace LoveTests
         {
             string title = SiteFixture.Unique("an");
             for (int i = 0; i < 11; i++)
+            {
                 NewsManager.AddNews(new News { Title = title + i, News_contents = "c", News_author = "a", News_codeid = 2 });
+                System.Threading.Thread.Sleep(10); // apart in time, so that newest first is one order
+            }
             Assert.Contains(title + "10 |", browser.Get("Admin/newsManager.aspx"));
             Assert.Contains(title + "0 |", browser.PostBackLink("2"));
         }
@@ -90,6 +93,7 @@ namespace LoveTests
         {
             string name = SiteFixture.Unique("ag"), file = SiteFixture.Unique("img") + ".gif";
             browser.Get("Admin/showManagerView.aspx");
+            Assert.Contains("不能接收这种文件类型", browser.Post("btnTitle", name, "btnAuthor", "作者", "FCKeditor1", "介绍", "Button1", "添加"));
             Assert.Contains("文件上传成功", browser.PostFile("FileUpload1", file, "btnTitle", name, "btnAuthor", "作者", "FCKeditor1", "介绍", "Button1", "添加"));
             Assert.Equal(HttpStatusCode.OK, new System.Net.Http.HttpClient().GetAsync("http://127.0.0.1:" + SiteFixture.Port + "/images/" + file).Result.StatusCode);
             File.Delete(Path.Combine(SiteFixture.SiteRoot, "images", file));

@@ -11,10 +11,10 @@ namespace LoveTests
     public class BusinessTests
     {
         [Fact]
-        public void PartStringCutsTextOverNMinusTwoCharacters()
+        public void PartStringKeepsTextWithinNCharacters()
         {
-            Assert.Equal("abc...", NewsManager.GetPartString("abcdefgh", 5));
-            Assert.Equal("abc", NewsManager.GetPartString("abc", 5));
+            Assert.Equal("ab...", NewsManager.GetPartString("abcdef", 5));
+            Assert.Equal("abcde", NewsManager.GetPartString("abcde", 5));
         }
 
         [Fact]

@@ -36,7 +36,10 @@ namespace LoveTests
         {
             string title = SiteFixture.Unique("n");
             for (int i = 0; i < 11; i++)
+            {
                 NewsManager.AddNews(new News { Title = title + i, News_contents = "正文" + title, News_author = "a", News_codeid = 1 });
+                System.Threading.Thread.Sleep(10); // apart in time, so that newest first is one order
+            }
             NewsManager.AddNews(new News { Title = title + "intl", News_contents = "c", News_author = "a", News_codeid = 2 });
 
             string html = browser.Get("Thanks.aspx");
@@ -57,7 +60,7 @@ namespace LoveTests
             GoodsManager.AddGoods(new Goods { Goodsname = name, Introduce = new string('介', 50), Author = "作者", GoodsImage = "~/images/userimage/default.gif" });
             string html = browser.Get("ShowLove.aspx");
             Assert.Contains(name, html);
-            Assert.Contains(new string('介', 38) + "...", html);
+            Assert.Contains(new string('介', 37) + "...", html);
             Assert.Contains("images/userimage/default.gif", html);
         }
 
@@ -74,6 +77,24 @@ namespace LoveTests
             Assert.Contains("回复" + title, html);
             Assert.Contains("images/userimage/default.gif", html);
             Assert.Equal(2, InvitationManager.GetInvitationByid(post.Invitationid).Invi_click);
+            Assert.Contains("内容" + title, browser.Get("ForumView.aspx"));
+        }
+
+        [Fact]
+        public void ForumPagesWithoutTheirPostOrSessionGoBackToTheForum()
+        {
+            Invitation post = SiteFixture.NewPost(SiteFixture.NewUser(), SiteFixture.Unique("p"));
+            InvitationManager.DelInve(post);
+            browser.Get("ForumView.aspx?id=" + post.Invitationid);
+            Assert.EndsWith("/Forum.aspx", browser.Url.AbsolutePath);
+
+            post = SiteFixture.NewPost(SiteFixture.NewUser(), SiteFixture.Unique("p"));
+            browser.Get("ForumView.aspx?id=" + post.Invitationid);
+            foreach (Cookie cookie in browser.Cookies.GetCookies(browser.Url)) cookie.Expired = true;
+            browser.Post("FCK_invi", "hello", "ImageButton2.x", "1", "ImageButton2.y", "1");
+            Assert.EndsWith("/Forum.aspx", browser.Url.AbsolutePath);
+            browser.Get("ForumSou.aspx");
+            Assert.EndsWith("/Forum.aspx", browser.Url.AbsolutePath);
         }
 
         [Fact]
@@ -90,6 +111,10 @@ namespace LoveTests
             browser.Post("FCK_invi", "已登录回复", "ImageButton2.x", "1", "ImageButton2.y", "1");
             Assert.Contains("已登录回复", browser.Html);
             Assert.Equal(1, ReviewManager.GetReviewNumber(post.Invitationid));
+
+            browser.Get("ForumView.aspx?id=" + post.Invitationid);
+            browser.Post("FCK_invi", "从链接回复", "ImageButton2.x", "1", "ImageButton2.y", "1");
+            Assert.Equal(2, ReviewManager.GetReviewNumber(post.Invitationid));
         }
 
         [Fact]
@@ -98,8 +123,8 @@ namespace LoveTests
             User user = SiteFixture.NewUser();
             string title = SiteFixture.Unique("new");
             browser.Get("Forum_add.aspx");
-            browser.Post("btnInviTitle", title, "Button1", "发表");
-            Assert.EndsWith("/Login/Login.aspx", browser.Url.AbsolutePath);
+            Assert.Contains("location.href='Login/Login.aspx'", browser.Post("btnInviTitle", title, "Button1", "发表"));
+            browser.Get("Login/Login.aspx");
 
             browser.Post("txtLogName", user.Username, "txtLogPwd", "pw", "txtVerify", browser.Captcha(), "btnLogin", "登录");
             Assert.EndsWith("/Forum_add.aspx", browser.Url.AbsolutePath);
@@ -129,8 +154,8 @@ namespace LoveTests
             User user = SiteFixture.NewUser();
             string title = SiteFixture.Unique("a");
             browser.Get("SoulAdd.aspx");
-            browser.Post("btnArtiTitle", title, "DropDownList1", "5", "Button1", "发表");
-            Assert.EndsWith("/Login/Login.aspx", browser.Url.AbsolutePath);
+            Assert.Contains("location.href='Login/Login.aspx'", browser.Post("btnArtiTitle", title, "DropDownList1", "5", "Button1", "发表"));
+            browser.Get("Login/Login.aspx");
 
             browser.Post("txtLogName", user.Username, "txtLogPwd", "pw", "txtVerify", browser.Captcha(), "btnLogin", "登录");
             Assert.EndsWith("/SoulAdd.aspx", browser.Url.AbsolutePath);
@@ -180,11 +205,27 @@ namespace LoveTests
             browser.Post("textpwd1", "new", "textpwd", "new", "Button1", "修改密码");
             Assert.True(UserManager.CheckLogin(new User { Username = user.Username, Pwd = "new" }));
 
+            browser.Post("Button3", "设为头像");
+            Assert.Equal("~/images/userimage/default.gif", UserManager.GetUserById(user.Userid).Userimage);
+
+            // Two users' pictures with the same file name are both kept.
             string file = SiteFixture.Unique("face") + ".gif";
-            browser.PostFile("FileUpload1", file, "Button3", "设为头像");
-            Assert.Equal("~/images/userimage/" + file, UserManager.GetUserById(user.Userid).Userimage);
-            Assert.Equal(HttpStatusCode.OK, new System.Net.Http.HttpClient().GetAsync("http://127.0.0.1:" + SiteFixture.Port + "/images/userimage/" + file).Result.StatusCode);
-            File.Delete(Path.Combine(SiteFixture.SiteRoot, "images", "userimage", file));
+            User other = SiteFixture.NewUser();
+            var otherBrowser = new Browser();
+            otherBrowser.LogIn(other.Username, "pw");
+            foreach (var b in new[] { browser, otherBrowser })
+                b.PostFile("FileUpload1", file, "Button3", "设为头像");
+            foreach (var u in new[] { user, other })
+            {
+                string image = UserManager.GetUserById(u.Userid).Userimage;
+                Assert.Equal("~/images/userimage/" + u.Userid + "_" + file, image);
+                Assert.Equal(HttpStatusCode.OK, new System.Net.Http.HttpClient().GetAsync("http://127.0.0.1:" + SiteFixture.Port + image.Substring(1)).Result.StatusCode);
+                File.Delete(Path.Combine(SiteFixture.SiteRoot, "images", "userimage", u.Userid + "_" + file));
+            }
+
+            foreach (Cookie cookie in browser.Cookies.GetCookies(browser.Url)) cookie.Expired = true;
+            browser.Post("textpwd1", "new", "textpwd", "new", "Button1", "修改密码");
+            Assert.EndsWith("/Login/Login.aspx", browser.Url.AbsolutePath);
         }
 
         [Fact]

@@ -22,6 +22,7 @@ namespace LoveWeb.Admin
         protected TextBox btnAuthor;
         protected FredCK.FCKeditorV2.FCKeditor FCKeditor1;
         protected Button Button1;
+        private bool uploaded;   //本次提交的图片是否已保存
 
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -54,6 +55,7 @@ namespace LoveWeb.Admin
                             throw new IOException("文件名无效");
                         }
                         FileUpload1.PostedFile.SaveAs(fullPath); //上传并以原来的文件名保存图片到服务器端
+                        uploaded = true;
                         Label1.Text = "文件上传成功！";
                     }
                     catch (Exception )
@@ -71,6 +73,10 @@ namespace LoveWeb.Admin
 
         protected void Button1_Click(object sender, EventArgs e)
         {
+            if (!uploaded)   //图片没有保存时不添加物品，Label1已说明原因
+            {
+                return;
+            }
             Goods goods = new Goods();
             goods.Goodsname = btnTitle.Text.Trim();
             goods.Introduce = FCKeditor1.Value;
@@ -79,7 +85,7 @@ namespace LoveWeb.Admin
             goods.GoodsImage="~/images/"+ FileUpload1.FileName;
             GoodsManager.AddGoods(goods);
             Response.Write("<script>alert('添加物品成功！');</script>");
-            Response.Write("showManagerView.aspx");
+            Response.Write("<script>location.href='showManagerView.aspx';</script>");
         }
 
         protected void Button2_Click1(object sender, EventArgs e)

@@ -33,7 +33,7 @@ namespace LoveWeb.Admin
                 btntitle.Text= "";
                 arti_time.Text = "";
                 FCKeditor1.Value = "";
-                Response.Redirect("~/Admin/soulViewManager.aspx");
+                Response.Write("<script>location.href='soulViewManager.aspx';</script>");
             }
             else
             {

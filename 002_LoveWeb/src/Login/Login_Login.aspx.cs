@@ -109,6 +109,10 @@ namespace LoveWeb.Login
                         Response.Redirect("~/Admin/AdminIndex.aspx");
                     }
                 }
+                else
+                {
+                    Response.Write("<script>alert('用户名或密码错误！')</script>");
+                }
             }
 
         }
@@ -120,6 +124,7 @@ namespace LoveWeb.Login
         protected void chkBox_CheckedChanged(object sender, EventArgs e)
         {
             HttpCookie cookie = new HttpCookie("userName", txtLogName.Text.Trim());
+            cookie.Expires = chkBox.Checked ? DateTime.Now.AddDays(30) : DateTime.Now.AddDays(-1);   //取消勾选时删除Cookie
             Response.Cookies.Add(cookie);
         }
 

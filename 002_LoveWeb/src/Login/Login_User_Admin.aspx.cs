@@ -18,11 +18,16 @@ namespace LoveWeb.Login
         protected FileUpload FileUpload1;
         protected Label Label2;
         protected Button Button3;
+        private string imageName;   //本次上传已保存的图片文件名
 
         protected void Page_Load(object sender, EventArgs e)
         {
             if (IsPostBack)
             {
+                if (Session["username"] == null)   //会话已过期，重新登录
+                {
+                    Response.Redirect("Login.aspx");
+                }
                 //获取上传图片的路径和文件名，判断图片的类型是否合法
 
                 bool pd = false;           //判断文件是否存在的
@@ -44,16 +49,17 @@ namespace LoveWeb.Login
                 {
                     try
                     {
-                        string fullPath = Path.GetFullPath(Path.Combine(filePath, Path.GetFileName(FileUpload1.FileName)));
+                        string fullPath = Path.GetFullPath(Path.Combine(filePath, UserManager.GetIdByUsername((string)Session["username"]).Userid + "_" + Path.GetFileName(FileUpload1.FileName)));
                         if (!string.Equals(Path.GetDirectoryName(fullPath), Path.GetFullPath(filePath).TrimEnd(Path.DirectorySeparatorChar), StringComparison.OrdinalIgnoreCase))
                         {
                             throw new IOException("文件名无效");
                         }
-                        FileUpload1.PostedFile.SaveAs(fullPath); //上传并以原来的文件名保存图片到服务器端
+                        FileUpload1.PostedFile.SaveAs(fullPath); //上传并以用户id加原来的文件名保存图片到服务器端
+                        imageName = Path.GetFileName(fullPath);
                     }
                     catch (Exception)
                     {
-                        
+                        Label2.Text = "文件不能上传！";
                     }
                 }
               
@@ -76,8 +82,13 @@ namespace LoveWeb.Login
 
         protected void Button3_Click(object sender, EventArgs e)
         {
+            if (imageName == null)   //图片没有保存时不更新头像
+            {
+                Label2.Text = "文件不能上传！";
+                return;
+            }
             User user = new User();
-            user.Userimage = "~/images/userimage/" + FileUpload1.FileName;
+            user.Userimage = "~/images/userimage/" + imageName;
             string name = (string)Session["username"];
             user.Userid = UserManager.GetIdByUsername(name).Userid;
             if (UserManager.UpUserImage(user))
@@ -85,7 +96,7 @@ namespace LoveWeb.Login
                 Response.Write("<script>alert('修改成功！')</script>");
                 textpwd1.Text = "";
                 textpwd.Text = "";
-                Response.Redirect("User_Admin.aspx");
+                Response.Write("<script>location.href='User_Admin.aspx';</script>");
             }
         }
 

@@ -9,4 +9,5 @@
     <asp:FileUpload ID="FileUpload1" runat="server" />
     <asp:Button ID="Button2" runat="server" Text="上传" />
     <asp:Button ID="Button3" runat="server" Text="设为头像" OnClick="Button3_Click" />
+    <asp:Label ID="Label2" runat="server"></asp:Label>
 </asp:Content>
