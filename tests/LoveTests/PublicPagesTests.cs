@@ -60,7 +60,7 @@ namespace LoveTests
             GoodsManager.AddGoods(new Goods { Goodsname = name, Introduce = new string('介', 50), Author = "作者", GoodsImage = "~/images/userimage/default.gif" });
             string html = browser.Get("ShowLove.aspx");
             Assert.Contains(name, html);
-            Assert.Contains(new string('介', 37) + "...", html);
+            Assert.Contains("<p>" + new string('介', 37) + "...</p>", html);
             Assert.Contains("images/userimage/default.gif", html);
         }
 
