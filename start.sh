@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Starts the site: the SQL Server stand-in (its database made from the schema when missing),
-# fastcgi-mono-server4 with the site root 002_LoveWeb/src, and nginx on 127.0.0.1:$LOVE_PORT.
+# fastcgi-mono-server4 with the site root LoveWeb, and nginx on 127.0.0.1:$LOVE_PORT.
 #   ./start.sh        build when needed, start everything in the background, print the address
 #   ./start.sh stop   stop what it started
 # LOVE_PORT (default 8080) is the site's port; LOVE_RUN (default ./run) holds the database, logs
@@ -9,7 +9,7 @@ set -eu
 top=$(cd "$(dirname "$0")" && pwd)
 port=${LOVE_PORT:-8080}
 run=$(mkdir -p "${LOVE_RUN:-$top/run}" && cd "${LOVE_RUN:-$top/run}" && pwd)
-site=$top/002_LoveWeb/src
+site=$top/LoveWeb
 sqlport=14330
 fcgiport=$((port + 1000))
 

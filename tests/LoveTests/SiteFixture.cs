@@ -23,7 +23,7 @@ namespace LoveTests
         {
             top = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(top, "start.sh"))) top = Path.GetDirectoryName(top);
-            SiteRoot = Path.Combine(top, "002_LoveWeb", "src");
+            SiteRoot = Path.Combine(top, "LoveWeb");
             run = Path.Combine(Path.GetTempPath(), "love-tests-" + Guid.NewGuid().ToString("N"));
             if (StartScript("") != 0) throw new Exception("start.sh failed; see " + run);
         }
