@@ -15,21 +15,21 @@ namespace LoveDAL
         {
 
             bool bcheck = false;
-            int answeryh = id % 3;
-            if (answeryh == 0)
+            int answerNo = id % 3;
+            if (answerNo == 0)
             {
-                answeryh = 3;
+                answerNo = 3;
             }
-            string sql = "update ques set answer_" + answeryh + "=@answer_" + answeryh + "  where quesid= " + quesid;
+            string sql = "update ques set answer_" + answerNo + "=@answer_" + answerNo + "  where quesid= " + quesid;
             using (SqlConnection con = new SqlConnection(strcon))
             {
                 con.Open();
                 SqlCommand com = new SqlCommand(sql, con);
-                if (answeryh == 1)
+                if (answerNo == 1)
                 {
                     com.Parameters.AddWithValue("@answer_1", qest_tb.Answer_1);
                 }
-                else if (answeryh == 2)
+                else if (answerNo == 2)
                 {
                     com.Parameters.AddWithValue("@answer_2", qest_tb.Answer_2);
                 }

@@ -61,9 +61,9 @@ namespace LoveWeb
                 {
                     Response.Redirect("~/Forum.aspx");
                 }
-                int ss = Convert.ToInt32(Session["revi_id"].ToString());
-                InviBind(ss);
-                ReviBind(ss);
+                int id = Convert.ToInt32(Session["revi_id"].ToString());
+                InviBind(id);
+                ReviBind(id);
 
             }
         }
@@ -102,11 +102,11 @@ namespace LoveWeb
             int id = (int)Session["revi_id"];
             if (Label1.Text != "")
             {
-                Models.Reviews view = new Models.Reviews();
-                view.Revi_contents = FCK_invi.Value;
-                view.Submit_date = System.DateTime.Now;
-                view.Userid = UserManager.GetIdByUsername(Label1.Text).Userid;
-                ReviewManager.AddReview(view, id);
+                Models.Reviews review = new Models.Reviews();
+                review.Revi_contents = FCK_invi.Value;
+                review.Submit_date = System.DateTime.Now;
+                review.Userid = UserManager.GetIdByUsername(Label1.Text).Userid;
+                ReviewManager.AddReview(review, id);
                 Response.Redirect("ForumView.aspx");
             }
             else
@@ -143,11 +143,11 @@ namespace LoveWeb
             int id = (int)Session["revi_id"];
             if (Label1.Text != "")
             {
-                Models.Reviews view = new Models.Reviews();
-                view.Revi_contents = FCK_invi.Value;
-                view.Submit_date = System.DateTime.Now;
-                view.Userid = UserManager.GetIdByUsername(Label1.Text).Userid;
-                ReviewManager.AddReview(view, id);
+                Models.Reviews review = new Models.Reviews();
+                review.Revi_contents = FCK_invi.Value;
+                review.Submit_date = System.DateTime.Now;
+                review.Userid = UserManager.GetIdByUsername(Label1.Text).Userid;
+                ReviewManager.AddReview(review, id);
                 Response.Redirect("ForumView.aspx");
             }
             else

@@ -30,14 +30,14 @@ namespace LoveWeb
         {
             if (Label1.Text != "")
             {
-                Invitation inivt = new Invitation();
-                inivt.Invi_title = btnInviTitle.Text;
-                inivt.Invi_contents = FCK_invi.Value;
-                inivt.Invi_time = System.DateTime.Now;
-                inivt.Userid = UserManager.GetIdByUsername(Label1.Text).Userid;
-                inivt.Invi_click = 1;
+                Invitation invi = new Invitation();
+                invi.Invi_title = btnInviTitle.Text;
+                invi.Invi_contents = FCK_invi.Value;
+                invi.Invi_time = System.DateTime.Now;
+                invi.Userid = UserManager.GetIdByUsername(Label1.Text).Userid;
+                invi.Invi_click = 1;
 
-                InvitationManager.AddInvi(inivt);
+                InvitationManager.AddInvi(invi);
                 Response.Redirect("~/Forum.aspx");
             }
             else

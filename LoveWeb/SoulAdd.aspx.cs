@@ -32,13 +32,13 @@ namespace LoveWeb
             if (Label1.Text != "")
             {
 
-                Article argi = new Article();
-                argi.Arti_title = btnArtiTitle.Text;
-                argi.Arti_contents = FCK_arti.Value;
-                argi.Arti_time = System.DateTime.Now;
-                argi.Arti_codeid = Convert.ToInt32(DropDownList1.SelectedValue);
-                argi.Userid = UserManager.GetIdByUsername(Label1.Text).Userid;
-                ArticleManager.AddArti(argi);
+                Article article = new Article();
+                article.Arti_title = btnArtiTitle.Text;
+                article.Arti_contents = FCK_arti.Value;
+                article.Arti_time = System.DateTime.Now;
+                article.Arti_codeid = Convert.ToInt32(DropDownList1.SelectedValue);
+                article.Userid = UserManager.GetIdByUsername(Label1.Text).Userid;
+                ArticleManager.AddArti(article);
                 Response.Redirect("~/Soul.aspx");
             }
             else

@@ -30,7 +30,7 @@ namespace LoveWeb.Admin
             {
                 //获取上传图片的路径和文件名，判断图片的类型是否合法
 
-                bool pd = false;           //判断文件是否存在的
+                bool isImage = false;           //判断文件是否存在的
 
                 string filePath = Server.MapPath("~/images/");                  //获取服务端的绝对路径
                 if (FileUpload1.HasFile)//如果文件存在
@@ -41,11 +41,11 @@ namespace LoveWeb.Admin
                     {
                         if (fileType == str[i])             //是给定的类型之一
                         {
-                            pd = true;
+                            isImage = true;
                         }
                     }
                 }
-                if (pd)//上传文件是要求的图片类型
+                if (isImage)//上传文件是要求的图片类型
                 {
                     try
                     {

@@ -19,14 +19,14 @@ namespace LoveWeb.Admin
 
         protected void Button1_Click(object sender, EventArgs e)
         {
-            Article ryh = new Article();
-            ryh.Arti_title = btntitle.Text;     
-            ryh.Arti_contents = FCKeditor1.Value;
-            ryh.Userid =Convert.ToInt32( DropDownList2.SelectedValue);
-            ryh.Arti_codeid = Convert.ToInt32(DropDownList1.SelectedValue);
-            ryh.Arti_time =Convert.ToDateTime(arti_time.Text.ToString());
+            Article article = new Article();
+            article.Arti_title = btntitle.Text;     
+            article.Arti_contents = FCKeditor1.Value;
+            article.Userid =Convert.ToInt32( DropDownList2.SelectedValue);
+            article.Arti_codeid = Convert.ToInt32(DropDownList1.SelectedValue);
+            article.Arti_time =Convert.ToDateTime(arti_time.Text.ToString());
 
-            bool result = ArticleManager.AddArti( ryh);
+            bool result = ArticleManager.AddArti( article);
             if (result)
             {
                  Response.Write("<script>alert('添加文章成功！');</script>");

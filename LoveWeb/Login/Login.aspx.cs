@@ -103,9 +103,9 @@ namespace LoveWeb.Login
                     {
                         FormsAuthentication.SetAuthCookie(u.Lim.ToString(), false);
                         FormsAuthenticationTicket tick = new FormsAuthenticationTicket(u.Lim.ToString(), true, 30);//验证票，时间30分钟
-                        string str2 = FormsAuthentication.Encrypt(tick);//加密验证票
-                        HttpCookie mycookie2 = new HttpCookie(FormsAuthentication.FormsCookieName, str2);
-                        Response.Cookies.Add(mycookie2);
+                        string ticketValue = FormsAuthentication.Encrypt(tick);//加密验证票
+                        HttpCookie authCookie = new HttpCookie(FormsAuthentication.FormsCookieName, ticketValue);
+                        Response.Cookies.Add(authCookie);
                         Response.Redirect("~/Admin/AdminIndex.aspx");
                     }
                 }
