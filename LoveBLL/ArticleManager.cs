@@ -79,11 +79,11 @@ namespace LoveBLL
         #endregion
         #region//获得全部精彩节目
         /// <summary>
-        /// Forwards to ArticleService.GetStroyPart, spelled that way in the data layer.
+        /// Forwards to ArticleService.GetStoryPart.
         /// </summary>
         public static IList<Article> GetStory() 
         {
-            return ArticleService.GetStroyPart();
+            return ArticleService.GetStoryPart();
         }
         #endregion
     }

@@ -33,7 +33,7 @@ namespace LoveDAL
                 cmd.Parameters.AddWithValue("@arti_title", article.Arti_title);
                 cmd.Parameters.AddWithValue("@arti_contents", article.Arti_contents);
                 cmd.Parameters.AddWithValue("@arti_time", article.Arti_time);
-                cmd.Parameters.AddWithValue("@arti_coteid", article.Arti_codeid);
+                cmd.Parameters.AddWithValue("@arti_coteid", article.Arti_coteid);
                 cmd.Parameters.AddWithValue("@userid", article.Userid);
                 int num = cmd.ExecuteNonQuery();
                 // Returns true only when exactly one row was inserted.
@@ -69,7 +69,7 @@ namespace LoveDAL
         //显示所有文章
         public static IList<Article> GetArticleAll()
         {
-            // This mapping does not read arti_coteid, so Arti_codeid and Arti_cotename stay at
+            // This mapping does not read arti_coteid, so Arti_coteid and Arti_cotename stay at
             // their defaults in this list.
             string sql = "select * from article order by arti_time desc";
             using (SqlConnection con = new SqlConnection(strcon))
@@ -164,7 +164,7 @@ namespace LoveDAL
             }
         }
         //按条获取故事
-        public static IList<Article> GetStroyPart()
+        public static IList<Article> GetStoryPart()
         {
             // Only rows whose category id is the literal 8 are returned, so this depends on that
             // id in the category table. At most seven, newest first.
@@ -254,7 +254,7 @@ namespace LoveDAL
                         }
                         if (key == "arti_coteid")
                         {
-                            // Only the category name is filled here. Arti_codeid stays at its
+                            // Only the category name is filled here. Arti_coteid stays at its
                             // default in this list, unlike GetAriById.
                             article.Arti_cotename = ArticleCoteService.GetAriCoteById((int)reader["arti_coteid"]).Arti_cotename;
                         }
@@ -307,7 +307,7 @@ namespace LoveDAL
                         }
                         if (key == "arti_coteid")
                         {
-                            article.Arti_codeid = (int)reader["arti_coteid"];
+                            article.Arti_coteid = (int)reader["arti_coteid"];
                             article.Arti_cotename = ArticleCoteService.GetAriCoteById((int)reader["arti_coteid"]).Arti_cotename;
                         }
                     }

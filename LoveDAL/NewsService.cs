@@ -56,8 +56,7 @@ namespace LoveDAL
                 // The stored time always comes from the server clock at insert. Any Newstime set
                 // on the passed object is ignored here.
                 cmd.Parameters.AddWithValue("@newstime", DateTime.Now);
-                // The property is spelled News_codeid but it fills the news_coteid column.
-                cmd.Parameters.AddWithValue("@coteid", news.News_codeid);
+                cmd.Parameters.AddWithValue("@coteid", news.News_coteid);
                 int num = cmd.ExecuteNonQuery();
                 // Returns true only when exactly one row was inserted. Errors from the database
                 // are thrown, not turned into false.
@@ -131,7 +130,7 @@ namespace LoveDAL
                         }
                         if (key == "news_coteid")
                         {
-                            news.News_codeid = (int)reader["news_coteid"];
+                            news.News_coteid = (int)reader["news_coteid"];
                             // Runs one more category lookup for each row while this reader is
                             // still open. That lookup has to use a connection of its own. A
                             // category id with no category record makes .News_cotename throw if
@@ -189,7 +188,7 @@ namespace LoveDAL
                         }
                         if (key == "news_coteid")
                         {
-                            news.News_codeid = (int)reader["news_coteid"];
+                            news.News_coteid = (int)reader["news_coteid"];
                             news.News_cotename = NewsCoteService.GetNewsCategoryById((int)reader["news_coteid"]).News_cotename;
                         }
                     }
@@ -239,7 +238,7 @@ namespace LoveDAL
                         }
                         if (key == "news_coteid")
                         {
-                            news.News_codeid = (int)reader["news_coteid"];
+                            news.News_coteid = (int)reader["news_coteid"];
                             news.News_cotename = NewsCoteService.GetNewsCategoryById((int)reader["news_coteid"]).News_cotename;
                         }
                     }
@@ -288,7 +287,7 @@ namespace LoveDAL
                         }
                         if (key == "news_coteid")
                         {
-                            news.News_codeid = (int)reader["news_coteid"];
+                            news.News_coteid = (int)reader["news_coteid"];
                             news.News_cotename = NewsCoteService.GetNewsCategoryById((int)reader["news_coteid"]).News_cotename;
                         }
                     }
@@ -368,7 +367,7 @@ namespace LoveDAL
                         }
                         if (key == "news_coteid")
                         {
-                            news.News_codeid = (int)reader["news_coteid"];
+                            news.News_coteid = (int)reader["news_coteid"];
                             news.News_cotename = NewsCoteService.GetNewsCategoryById((int)reader["news_coteid"]).News_cotename;
                         }
                     }

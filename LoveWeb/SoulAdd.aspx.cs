@@ -36,7 +36,7 @@ namespace LoveWeb
                 article.Arti_title = btnArtiTitle.Text;
                 article.Arti_contents = FCK_arti.Value;
                 article.Arti_time = System.DateTime.Now;
-                article.Arti_codeid = Convert.ToInt32(DropDownList1.SelectedValue);
+                article.Arti_coteid = Convert.ToInt32(DropDownList1.SelectedValue);
                 article.Userid = UserManager.GetIdByUsername(Label1.Text).Userid;
                 ArticleManager.AddArti(article);
                 Response.Redirect("~/Soul.aspx");

@@ -482,17 +482,17 @@ namespace Models
             set { newstime = value; }
         }
         /// <summary>
-        /// The name says "codeid", but the summary calls it the news type. It duplicates
-        /// NewsCote.News_coteid with no link between them, so the two can disagree.
+        /// The news type. It duplicates NewsCote.News_coteid with no link between them, so the two
+        /// can disagree.
         /// </summary>
-        private int news_codeid;
+        private int news_coteid;
         /// <summary>
         /// 新闻类型
         /// </summary>
-        public int News_codeid
+        public int News_coteid
         {
-            get { return news_codeid; }
-            set { news_codeid = value; }
+            get { return news_coteid; }
+            set { news_coteid = value; }
         }
 
         private NewsCote newscote;
@@ -697,17 +697,17 @@ namespace Models
             set { arti_time = value; }
         }
         /// <summary>
-        /// The name says "codeid", but this is the article category ID. It duplicates
-        /// Arti_cote.Arti_coteid, and nothing keeps the two equal.
+        /// The article category ID. It duplicates Arti_cote.Arti_coteid, and nothing keeps the two
+        /// equal.
         /// </summary>
-        private int arti_codeid;
+        private int arti_coteid;
         /// <summary>
         /// 文章分类ID
         /// </summary>
-        public int Arti_codeid
+        public int Arti_coteid
         {
-            get { return arti_codeid; }
-            set { arti_codeid = value; }
+            get { return arti_coteid; }
+            set { arti_coteid = value; }
         }
 
         private string username;

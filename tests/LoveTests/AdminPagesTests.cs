@@ -41,7 +41,7 @@ namespace LoveTests
             string title = SiteFixture.Unique("an");
             for (int i = 0; i < 11; i++)
             {
-                NewsManager.AddNews(new News { Title = title + i, News_contents = "c", News_author = "a", News_codeid = 2 });
+                NewsManager.AddNews(new News { Title = title + i, News_contents = "c", News_author = "a", News_coteid = 2 });
                 System.Threading.Thread.Sleep(10); // apart in time, so that newest first is one order
             }
             Assert.Contains(title + "10 |", browser.Get("Admin/newsManager.aspx"));

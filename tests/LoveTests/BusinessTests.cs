@@ -21,7 +21,7 @@ namespace LoveTests
         public void NewsAreAddedSearchedUpdatedAndDeleted()
         {
             string title = SiteFixture.Unique("news");
-            Assert.True(NewsManager.AddNews(new News { Title = title, News_contents = "c", News_author = "a", News_codeid = 2 }));
+            Assert.True(NewsManager.AddNews(new News { Title = title, News_contents = "c", News_author = "a", News_coteid = 2 }));
             News news = NewsManager.SouNews(title).Single();
             Assert.Equal("国际新闻", news.News_cotename);
             Assert.Equal(1, NewsManager.GetSouNewsNum(title));
@@ -76,7 +76,7 @@ namespace LoveTests
         public void ArticlesByUserNameTheirCategory()
         {
             User user = SiteFixture.NewUser();
-            Assert.True(ArticleManager.AddArti(new Article { Arti_title = "t", Arti_contents = "c", Arti_time = DateTime.Now, Arti_codeid = 3, Userid = user.Userid }));
+            Assert.True(ArticleManager.AddArti(new Article { Arti_title = "t", Arti_contents = "c", Arti_time = DateTime.Now, Arti_coteid = 3, Userid = user.Userid }));
             Article article = ArticleManager.GetUserByUserId(user.Userid).Single();
             Assert.Equal("生活", article.Arti_cotename);
             Assert.Equal(user.Username, article.Username);

@@ -19,8 +19,8 @@ namespace LoveTests
         {
             User user = SiteFixture.NewUser();
             string news = SiteFixture.Unique("news"), story = SiteFixture.Unique("story"), post = SiteFixture.Unique("post");
-            NewsManager.AddNews(new News { Title = news, News_contents = "c", News_author = "a", News_codeid = 1 });
-            ArticleManager.AddArti(new Article { Arti_title = story, Arti_contents = "c", Arti_time = DateTime.Now, Arti_codeid = 8, Userid = user.Userid });
+            NewsManager.AddNews(new News { Title = news, News_contents = "c", News_author = "a", News_coteid = 1 });
+            ArticleManager.AddArti(new Article { Arti_title = story, Arti_contents = "c", Arti_time = DateTime.Now, Arti_coteid = 8, Userid = user.Userid });
             Invitation invi = SiteFixture.NewPost(user, post);
             invi.Invi_click = 100000;
             InvitationManager.UpInvi_click(invi);
@@ -37,10 +37,10 @@ namespace LoveTests
             string title = SiteFixture.Unique("n");
             for (int i = 0; i < 11; i++)
             {
-                NewsManager.AddNews(new News { Title = title + i, News_contents = "正文" + title, News_author = "a", News_codeid = 1 });
+                NewsManager.AddNews(new News { Title = title + i, News_contents = "正文" + title, News_author = "a", News_coteid = 1 });
                 System.Threading.Thread.Sleep(10); // apart in time, so that newest first is one order
             }
-            NewsManager.AddNews(new News { Title = title + "intl", News_contents = "c", News_author = "a", News_codeid = 2 });
+            NewsManager.AddNews(new News { Title = title + "intl", News_contents = "c", News_author = "a", News_coteid = 2 });
 
             string html = browser.Get("Thanks.aspx");
             Assert.Contains(title + "10", html);
