@@ -349,13 +349,13 @@ namespace LoveDAL
         //截取
         public static string GetPartString(string article_contents, int n)
         {
-            if (article_contents.ToString().Length > n)
+            if (article_contents.Length > n)
             {
-                return article_contents.ToString().Substring(0, n - 3) + "...";
+                return article_contents.Substring(0, n - 3) + "...";
             }
             else
             {
-                return article_contents.ToString();
+                return article_contents;
             }
         }
 

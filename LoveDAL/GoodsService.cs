@@ -102,7 +102,7 @@ namespace LoveDAL
                             string name = sdr.GetName(i);
                             if (name == "goodsid")
                             {
-                                goods.Goodsid = (int)sdr["goodsid"]; ;
+                                goods.Goodsid = (int)sdr["goodsid"];
                             }
                             if (name == "goodsname")
                             {
@@ -157,7 +157,7 @@ namespace LoveDAL
                         string name = sdr.GetName(i);
                         if (name == "goodsid")
                         {
-                            goods.Goodsid = (int)sdr["goodsid"]; ;
+                            goods.Goodsid = (int)sdr["goodsid"];
                         }
                         if (name == "goodsname")
                         {
@@ -211,13 +211,13 @@ namespace LoveDAL
         //返回n个字符串，并且字符串不能超出n个字符，超出的后面用...
         public static string GetPartString(string introduce,int n)
         {
-            if (introduce.ToString().Length > n)
+            if (introduce.Length > n)
             {
-                return introduce.ToString().Substring(0, n - 3) + "...";
+                return introduce.Substring(0, n - 3) + "...";
             }
             else
             {
-                return introduce.ToString();
+                return introduce;
             }
 
         }

@@ -180,13 +180,13 @@ namespace LoveDAL
         //截取帖子
         public static string GetPartString(string invi_contents, int n)
         {
-            if (invi_contents.ToString().Length > n)
+            if (invi_contents.Length > n)
             {
-                return invi_contents.ToString().Substring(0, n - 3) + "...";
+                return invi_contents.Substring(0, n - 3) + "...";
             }
             else
             {
-                return invi_contents.ToString();
+                return invi_contents;
             }
         }
     }

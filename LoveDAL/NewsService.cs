@@ -380,13 +380,13 @@ namespace LoveDAL
         //截取新闻
         public static string GetPartString(string news_contents,int n)
         {
-            if (news_contents.ToString().Length > n)
+            if (news_contents.Length > n)
             {
-                return news_contents.ToString().Substring(0, n - 3) + "...";
+                return news_contents.Substring(0, n - 3) + "...";
             }
             else
             {
-                return news_contents.ToString();
+                return news_contents;
             }
         }
   }

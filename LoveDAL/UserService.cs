@@ -119,7 +119,7 @@ namespace LoveDAL
                         string name = sdr.GetName(i);
                         if (name == "userid")
                         {
-                            user.Userid = (int)sdr["userid"]; ;
+                            user.Userid = (int)sdr["userid"];
                         }
                         if (name == "username")
                         {

@@ -25,7 +25,7 @@ namespace LoveWeb
                 if (Request.QueryString["id"] != null)
                 {
                     int id = Convert.ToInt32(Request.QueryString["id"]);
-                    Models.Invitation invi = InvitationManager.GetInvitationByid(id);
+                    Invitation invi = InvitationManager.GetInvitationByid(id);
                     if (invi == null)   //帖子已被删除，回到论坛
                     {
                         Response.Redirect("~/Forum.aspx");
@@ -102,9 +102,9 @@ namespace LoveWeb
             int id = (int)Session["revi_id"];
             if (Label1.Text != "")
             {
-                Models.Reviews review = new Models.Reviews();
+                Reviews review = new Reviews();
                 review.Revi_contents = FCK_invi.Value;
-                review.Submit_date = System.DateTime.Now;
+                review.Submit_date = DateTime.Now;
                 review.Userid = UserManager.GetIdByUsername(Label1.Text).Userid;
                 ReviewManager.AddReview(review, id);
                 Response.Redirect("ForumView.aspx");
@@ -143,9 +143,9 @@ namespace LoveWeb
             int id = (int)Session["revi_id"];
             if (Label1.Text != "")
             {
-                Models.Reviews review = new Models.Reviews();
+                Reviews review = new Reviews();
                 review.Revi_contents = FCK_invi.Value;
-                review.Submit_date = System.DateTime.Now;
+                review.Submit_date = DateTime.Now;
                 review.Userid = UserManager.GetIdByUsername(Label1.Text).Userid;
                 ReviewManager.AddReview(review, id);
                 Response.Redirect("ForumView.aspx");

@@ -17,7 +17,7 @@ namespace LoveWeb
             if (!IsPostBack)
             {
                 PageBind();
-                Label1.Text = "共搜索到" + (int)Session["inviNum"] + " 记录.";
+                Label1.Text = "共搜索到" + Session["inviNum"] + " 记录.";
             }
         }
         public void PageBind()

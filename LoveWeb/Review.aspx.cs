@@ -33,7 +33,7 @@ namespace LoveWeb
                 Invitation invi = new Invitation();
                 invi.Invi_title = btnInviTitle.Text;
                 invi.Invi_contents = FCK_invi.Value;
-                invi.Invi_time = System.DateTime.Now;
+                invi.Invi_time = DateTime.Now;
                 invi.Userid = UserManager.GetIdByUsername(Label1.Text).Userid;
                 invi.Invi_click = 1;
 

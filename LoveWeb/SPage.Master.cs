@@ -28,8 +28,7 @@ namespace LoveWeb
         {
             PagedDataSource pds = new PagedDataSource();
             pds.DataSource = InvitationManager.GetSouInvi(TextBox1.Text.Trim());
-            int InviNum=InvitationManager.GetSouInviNum(TextBox1.Text.Trim());
-            Session["inviNum"] = InviNum;
+            Session["inviNum"] = InvitationManager.GetSouInviNum(TextBox1.Text.Trim());
             Session["pds"] = pds;
             Response.Redirect("ForumSou.aspx");
         }

@@ -35,7 +35,7 @@ namespace LoveWeb
                 Article article = new Article();
                 article.Arti_title = btnArtiTitle.Text;
                 article.Arti_contents = FCK_arti.Value;
-                article.Arti_time = System.DateTime.Now;
+                article.Arti_time = DateTime.Now;
                 article.Arti_coteid = Convert.ToInt32(DropDownList1.SelectedValue);
                 article.Userid = UserManager.GetIdByUsername(Label1.Text).Userid;
                 ArticleManager.AddArti(article);

@@ -81,7 +81,7 @@ namespace LoveWeb.Admin
             goods.Goodsname = btnTitle.Text.Trim();
             goods.Introduce = FCKeditor1.Value;
             goods.Author = btnAuthor.Text.Trim();
-            goods.Goodstime = System.DateTime.Now;
+            goods.Goodstime = DateTime.Now;
             goods.GoodsImage="~/images/"+ FileUpload1.FileName;
             GoodsManager.AddGoods(goods);
             Response.Write("<script>alert('添加物品成功！');</script>");

@@ -24,7 +24,7 @@ namespace LoveWeb.Admin
             article.Arti_contents = FCKeditor1.Value;
             article.Userid =Convert.ToInt32( DropDownList2.SelectedValue);
             article.Arti_coteid = Convert.ToInt32(DropDownList1.SelectedValue);
-            article.Arti_time =Convert.ToDateTime(arti_time.Text.ToString());
+            article.Arti_time =Convert.ToDateTime(arti_time.Text);
 
             bool result = ArticleManager.AddArti( article);
             if (result)
