@@ -8,7 +8,7 @@ using Xunit;
 
 namespace LoveTests
 {
-    // The admin area (A1-A7), used by the seeded admin after logging in through the login page.
+    // The admin area, used by the seeded admin after logging in through the login page.
     [Collection("Site")]
     public class AdminPagesTests
     {

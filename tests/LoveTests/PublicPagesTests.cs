@@ -8,7 +8,7 @@ using Xunit;
 
 namespace LoveTests
 {
-    // The public and user pages (P1-P14), used through the running site as a visitor would.
+    // The public and user pages, used through the running site as a visitor would.
     [Collection("Site")]
     public class PublicPagesTests
     {
